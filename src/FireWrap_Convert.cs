@@ -1,0 +1,12 @@
+namespace DalmeVex.FireWrap
+{
+	/// <summary>
+	/// Has no members beyond a public default constructor.
+	/// </summary>
+	public class FireWrap_Convert
+	{
+		public FireWrap_Convert()
+		{
+		}
+	}
+}

@@ -1,0 +1,170 @@
+using System;
+using System.Runtime.CompilerServices;
+namespace DalmeVex.FireWrap
+{
+	/// <summary>
+	/// A process-wide singleton created in a static initializer; with a private constructor,
+	/// GetInstance is the only way to obtain it.
+	/// </summary>
+	public class FireWrap_CtrlCenter
+	{
+		public delegate void FireWrapEvent(object p0, EventArgs p1);
+
+		private FireWrapEvent m_NodeListChanged;
+
+		private FireWrapEvent m_Error;
+
+		private FireWrapEvent m_ErrorFollowUp;
+
+		private FireWrapEvent m_FrameReady;
+
+		private FireWrapEvent m_BusReset;
+
+		private static FireWrap_CtrlCenter m_Instance = new FireWrap_CtrlCenter();
+
+		public event FireWrapEvent OnNodeListChanged
+		{
+			// Synchronized add and remove lock the instance, so concurrent subscribers do not lose
+			// each other's handlers.
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				m_NodeListChanged = (FireWrapEvent)Delegate.Combine(m_NodeListChanged, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				m_NodeListChanged = (FireWrapEvent)Delegate.Remove(m_NodeListChanged, value);
+			}
+		}
+
+		protected void raise_OnNodeListChanged(object value0, EventArgs value1)
+		{
+			// The handler is copied to a local first, so an unsubscribe on another thread between
+			// the null check and the call cannot cause a null invocation.
+			FireWrapEvent fireWrapEvent = m_NodeListChanged;
+			if (fireWrapEvent != null)
+			{
+				fireWrapEvent(value0, value1);
+			}
+		}
+
+		public event FireWrapEvent OnError
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				m_Error = (FireWrapEvent)Delegate.Combine(m_Error, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				m_Error = (FireWrapEvent)Delegate.Remove(m_Error, value);
+			}
+		}
+
+		protected void raise_OnError(object value0, EventArgs value1)
+		{
+			FireWrapEvent fireWrapEvent = m_Error;
+			if (fireWrapEvent != null)
+			{
+				fireWrapEvent(value0, value1);
+			}
+		}
+
+		public event FireWrapEvent OnErrorFollowUp
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				m_ErrorFollowUp = (FireWrapEvent)Delegate.Combine(m_ErrorFollowUp, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				m_ErrorFollowUp = (FireWrapEvent)Delegate.Remove(m_ErrorFollowUp, value);
+			}
+		}
+
+		protected void raise_OnErrorFollowUp(object value0, EventArgs value1)
+		{
+			FireWrapEvent fireWrapEvent = m_ErrorFollowUp;
+			if (fireWrapEvent != null)
+			{
+				fireWrapEvent(value0, value1);
+			}
+		}
+
+		public event FireWrapEvent OnFrameReady
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				m_FrameReady = (FireWrapEvent)Delegate.Combine(m_FrameReady, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				m_FrameReady = (FireWrapEvent)Delegate.Remove(m_FrameReady, value);
+			}
+		}
+
+		protected void raise_OnFrameReady(object value0, EventArgs value1)
+		{
+			FireWrapEvent fireWrapEvent = m_FrameReady;
+			if (fireWrapEvent != null)
+			{
+				fireWrapEvent(value0, value1);
+			}
+		}
+
+		public event FireWrapEvent OnBusReset
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				m_BusReset = (FireWrapEvent)Delegate.Combine(m_BusReset, value);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				m_BusReset = (FireWrapEvent)Delegate.Remove(m_BusReset, value);
+			}
+		}
+
+		protected void raise_OnBusReset(object value0, EventArgs value1)
+		{
+			FireWrapEvent fireWrapEvent = m_BusReset;
+			if (fireWrapEvent != null)
+			{
+				fireWrapEvent(value0, value1);
+			}
+		}
+
+		public static FireWrap_CtrlCenter GetInstance()
+		{
+			return m_Instance;
+		}
+
+		private FireWrap_CtrlCenter()
+		{
+		}
+
+		/// <summary>
+		/// Shuts down the native module for the whole process, because the instance is shared.
+		/// </summary>
+		public void FGExitModule()
+		{
+			Module1.FGExitModule();
+		}
+
+		/// <summary>
+		/// The call is passed on to the container, which fills itself with nodes and returns the
+		/// driver result.
+		/// </summary>
+		public enFireWrapResult FGGetNodeList(FGNodeInfoContainer InfoContainer)
+		{
+			return InfoContainer.FGGetNodeList();
+		}
+	}
+}
