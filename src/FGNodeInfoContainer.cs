@@ -103,5 +103,23 @@ namespace DalmeVex.FireWrap
             }
             return enFireWrapResult.E_FCE_INPARMS;
         }
+
+        /// <summary>
+        /// Fills the container with the module's node list, freeing an earlier array.
+        /// </summary>
+        /// <returns>E_NOERROR if success</returns>
+        public enFireWrapResult FGGetNodeList()
+        {
+            FGNODEINFO* nodes;
+            uint size;
+            uint result = Module1.FGGetNodeList(out nodes, out size);
+            if (result == 0)
+            {
+                Module1.delete(m_Nodes);
+                m_Nodes = nodes;
+                m_Size = size;
+            }
+            return ResultMapper.Map(result);
+        }
     }
 }

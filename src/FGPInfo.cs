@@ -132,7 +132,7 @@ namespace DalmeVex.FireWrap
 		public unsafe bool GetFeat_ReadOutCap()
 		{
 			FGPINFO* ptr = m_Info;
-			if (0 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (1 != *(byte*)((byte*)((nint)ptr) + 16))
 			{
 				throw new InvalidOperationException();
 			}

@@ -22,6 +22,11 @@ namespace DalmeVex.FireWrap
 
 		private static FireWrap_CtrlCenter m_Instance = new FireWrap_CtrlCenter();
 
+		/// <summary>
+		/// The callback handed to the native module, kept here for as long as the module may call it.
+		/// </summary>
+		private Module1.FGNotify m_Notify;
+
 		public event FireWrapEvent OnNodeListChanged
 		{
 			// Synchronized add and remove lock the instance, so concurrent subscribers do not lose
@@ -148,6 +153,38 @@ namespace DalmeVex.FireWrap
 
 		private FireWrap_CtrlCenter()
 		{
+		}
+
+		/// <summary>
+		/// Starts the native module for the whole process; its notifications are raised as the
+		/// events of this instance.
+		/// </summary>
+		public enFireWrapResult FGInitModule()
+		{
+			m_Notify = OnNotify;
+			return ResultMapper.Map(Module1.FGInitModule(m_Notify));
+		}
+
+		private void OnNotify(FGNotification what, uint p1, uint p2)
+		{
+			switch (what)
+			{
+			case FGNotification.NodeListChanged:
+				raise_OnNodeListChanged(this, EventArgs.Empty);
+				break;
+			case FGNotification.Error:
+				raise_OnError(this, new FGErrorEventArgs(p1));
+				break;
+			case FGNotification.ErrorFollowUp:
+				raise_OnErrorFollowUp(this, new FGErrorFollowUpEventArgs(p1, p2));
+				break;
+			case FGNotification.FrameReady:
+				raise_OnFrameReady(this, new FGEventArgs(p1, p2));
+				break;
+			case FGNotification.BusReset:
+				raise_OnBusReset(this, EventArgs.Empty);
+				break;
+			}
 		}
 
 		/// <summary>
