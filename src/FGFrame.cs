@@ -106,14 +106,15 @@ namespace DalmeVex.FireWrap
 		}
 
 		/// <summary>
-		/// Nothing is freed on the finalizer path, and m_Frame is not set to null after it is
-		/// deleted.
+		/// Nothing is freed on the finalizer path; m_Frame is set to null after it is deleted, so a
+		/// second Dispose frees nothing.
 		/// </summary>
 		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
 				Module1.delete(m_Frame);
+				m_Frame = null;
 			}
 		}
 

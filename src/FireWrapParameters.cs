@@ -62,7 +62,7 @@ namespace DalmeVex.FireWrap
                 case enFGParameter.E_DO_BUSTRIGGER : return "BusTrigger"; 
                 case enFGParameter.E_RESIZE : return "Resize"; 
                 // Display text is returned verbatim.
-                case enFGParameter.E_USEIRMFORCHN : return "Use'IRMForIsoChannel"; 
+                case enFGParameter.E_USEIRMFORCHN : return "UseIRMForIsoChannel"; 
                 case enFGParameter.E_CAMACCEPTDELAY : return "CameraAcceptDelay"; 
                 case enFGParameter.E_ISOCHANNEL : return "IsoChannel"; 
                 case enFGParameter.E_CYCLETIME : return "CycleTime"; 

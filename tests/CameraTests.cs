@@ -133,6 +133,7 @@ public class CameraTests : BusTest
         Assert.Equal(1000u, second.Length);
         Assert.True(first.EndCycleTime < second.BeginCycleTime);
         first.Dispose();
+        first.Dispose();
         second.Dispose();
     }
 }
