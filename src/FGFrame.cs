@@ -19,49 +19,19 @@ namespace DalmeVex.FireWrap
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool IsValid()
 		{
-			int result;
-			if (1 == (*(int*)((byte*)((nint)m_Frame) + 4) & 1))
-			{
-				result = 0;
-			}
-			else
-			{
-				result = 1;
-			}
-			bool result2 = (byte)result != 0;
-			return result2;
+			return 1 != (*(int*)((byte*)m_Frame + 4) & 1);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool IsLast()
 		{
-			int result;
-			if (2 == (*(int*)((byte*)((nint)m_Frame) + 4) & 2))
-			{
-				result = 1;
-			}
-			else
-			{
-				result = 0;
-			}
-			bool result2 = (byte)result != 0;
-			return result2;
+			return 2 == (*(int*)((byte*)m_Frame + 4) & 2);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool IsDMAHalted()
 		{
-			int result;
-			if (4 == (*(int*)((byte*)((nint)m_Frame) + 4) & 4))
-			{
-				result = 1;
-			}
-			else
-			{
-				result = 0;
-			}
-			bool result2 = (byte)result != 0;
-			return result2;
+			return 4 == (*(int*)((byte*)m_Frame + 4) & 4);
 		}
 
 		public unsafe uint Id
@@ -69,7 +39,7 @@ namespace DalmeVex.FireWrap
 			get
 			{
 				// The 16-bit field is zero-extended, so an id is always in the range 0 to 65535.
-				return (ushort)(*(short*)((byte*)((nint)m_Frame) + 8));
+				return *(ushort*)((byte*)m_Frame + 8);
 			}
 		}
 
@@ -77,23 +47,22 @@ namespace DalmeVex.FireWrap
 		{
 			get
 			{
-				return (uint)(*(int*)((byte*)((nint)m_Frame) + 16));
+				return *(uint*)((byte*)m_Frame + 16);
 			}
 		}
 
 		public unsafe void get_RxTime(ref FGUIntHL rxTime)
 		{
-			FGFRAME* ptr = m_Frame;
 			// The word at offset 20 is passed as the first FGUIntHL argument and the word at 24 as
 			// the second.
-			rxTime = new FGUIntHL((uint)(*(int*)((byte*)((nint)ptr) + 20)), (uint)(*(int*)((byte*)((nint)ptr) + 24)));
+			rxTime = new FGUIntHL(*(uint*)((byte*)m_Frame + 20), *(uint*)((byte*)m_Frame + 24));
 		}
 
 		public unsafe uint BeginCycleTime
 		{
 			get
 			{
-				return (uint)(*(int*)((byte*)((nint)m_Frame) + 28));
+				return *(uint*)((byte*)m_Frame + 28);
 			}
 		}
 
@@ -101,7 +70,7 @@ namespace DalmeVex.FireWrap
 		{
 			get
 			{
-				return (uint)(*(int*)((byte*)((nint)m_Frame) + 32));
+				return *(uint*)((byte*)m_Frame + 32);
 			}
 		}
 
