@@ -21,7 +21,7 @@ namespace DalmeVex.FireWrap
 
 		private void DisposeSelf()
 		{
-			((IDisposable)this).Dispose();
+			Dispose();
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -32,17 +32,7 @@ namespace DalmeVex.FireWrap
 			{
 				return false;
 			}
-			int result;
-			if (*(int*)((byte*)((nint)ptr) + 4) == (int)high && *(int*)ptr == (int)low)
-			{
-				result = 1;
-			}
-			else
-			{
-				result = 0;
-			}
-			bool result2 = (byte)result != 0;
-			return result2;
+			return *(uint*)((byte*)ptr + 4) == high && *(uint*)ptr == low;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -59,36 +49,14 @@ namespace DalmeVex.FireWrap
 					{
 						return false;
 					}
-					UINT32HL* ptr2 = m_Guid;
-					int result;
-					if (*(int*)((byte*)((nint)ptr2) + 4) == *(int*)((byte*)((nint)ptr) + 4) && *(int*)ptr2 == *(int*)ptr)
-					{
-						result = 1;
-					}
-					else
-					{
-						result = 0;
-					}
-					bool result2 = (byte)result != 0;
-					return result2;
+					return *(int*)((byte*)m_Guid + 4) == *(int*)((byte*)ptr + 4) && *(int*)m_Guid == *(int*)ptr;
 				}
 				// An FGEventArgs of exactly that type is compared by its High and Low values,
 				// which lets a camera be matched against event data.
-				if (object.ReferenceEquals(other.GetType(), new FGEventArgs(0u, 0u).GetType()))
+				if (object.ReferenceEquals(other.GetType(), typeof(FGEventArgs)))
 				{
-					FGEventArgs fGEventArgs = other as FGEventArgs;
-					UINT32HL* ptr3 = m_Guid;
-					int result3;
-					if (*(int*)((byte*)((nint)ptr3) + 4) == (int)fGEventArgs.High && *(int*)ptr3 == (int)fGEventArgs.Low)
-					{
-						result3 = 1;
-					}
-					else
-					{
-						result3 = 0;
-					}
-					bool result4 = (byte)result3 != 0;
-					return result4;
+					FGEventArgs args = other as FGEventArgs;
+					return *(uint*)((byte*)m_Guid + 4) == args.High && *(uint*)m_Guid == args.Low;
 				}
 				return false;
 			}
