@@ -39,7 +39,7 @@ namespace DalmeVex.FireWrap
 
 		private void DisposeSelf()
 		{
-			((IDisposable)this).Dispose();
+			Dispose();
 		}
 
 		public enFGParameter Parameter
@@ -72,13 +72,13 @@ namespace DalmeVex.FireWrap
 		}
 
 		/// <summary>
-		/// The signed int is cast to uint, so a stored -1 reads back as 4294967295.
+		/// The word is read as unsigned, so a stored -1 reads back as 4294967295.
 		/// </summary>
 		public unsafe uint IsValue
 		{
 			get
 			{
-				return (uint)(*(int*)m_Info);
+				return *(uint*)m_Info;
 			}
 		}
 
@@ -86,7 +86,7 @@ namespace DalmeVex.FireWrap
 		{
 			get
 			{
-				return (uint)(*(int*)((byte*)((nint)m_Info) + 4));
+				return *(uint*)((byte*)m_Info + 4);
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace DalmeVex.FireWrap
 		{
 			get
 			{
-				return (uint)(*(int*)((byte*)((nint)m_Info) + 8));
+				return *(uint*)((byte*)m_Info + 8);
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace DalmeVex.FireWrap
 		{
 			get
 			{
-				return (uint)(*(int*)((byte*)((nint)m_Info) + 12));
+				return *(uint*)((byte*)m_Info + 12);
 			}
 		}
 
@@ -112,18 +112,15 @@ namespace DalmeVex.FireWrap
 		/// </summary>
 		public unsafe enInfoType GetParameterType()
 		{
-			int num = *(byte*)((byte*)((nint)m_Info) + 16);
-			switch (num)
+			switch (*((byte*)m_Info + 16))
 			{
 			case 1:
 				return enInfoType.E_INFO_FEATURE;
 			case 2:
 				return enInfoType.E_INFO_TRIGGER;
+			case 3:
+				return enInfoType.E_INFO_COLORFORMAT;
 			default:
-				if (num == 3)
-				{
-					return enInfoType.E_INFO_COLORFORMAT;
-				}
 				return enInfoType.E_INFO_INVALID;
 			}
 		}
@@ -132,220 +129,205 @@ namespace DalmeVex.FireWrap
 		public unsafe bool GetFeat_ReadOutCap()
 		{
 			FGPINFO* ptr = m_Info;
-			if (1 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (1 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 1 == (*(byte*)((byte*)((nint)ptr) + 20) & 1);
-			return flag;
+			return 1 == (*((byte*)ptr + 20) & 1);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetFeat_OnOffCap()
 		{
 			FGPINFO* ptr = m_Info;
-			if (1 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (1 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 2 == (*(byte*)((byte*)((nint)ptr) + 20) & 2);
-			return flag;
+			return 2 == (*((byte*)ptr + 20) & 2);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetFeat_OnOffState()
 		{
 			FGPINFO* ptr = m_Info;
-			if (1 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (1 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			byte b = *(byte*)((byte*)((nint)ptr) + 20);
+			byte b = *((byte*)ptr + 20);
 			if (2 != (b & 2))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 4 == (b & 4);
-			return flag;
+			return 4 == (b & 4);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetFeat_AutoCap()
 		{
 			FGPINFO* ptr = m_Info;
-			if (1 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (1 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 8 == (*(byte*)((byte*)((nint)ptr) + 20) & 8);
-			return flag;
+			return 8 == (*((byte*)ptr + 20) & 8);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetFeat_AutoState()
 		{
 			FGPINFO* ptr = m_Info;
-			if (1 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (1 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			byte b = *(byte*)((byte*)((nint)ptr) + 20);
+			byte b = *((byte*)ptr + 20);
 			if (8 != (b & 8))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 16 == (b & 0x10);
-			return flag;
+			return 16 == (b & 0x10);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetFeat_OnePushCap()
 		{
 			FGPINFO* ptr = m_Info;
-			if (1 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (1 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 32 == (*(byte*)((byte*)((nint)ptr) + 20) & 0x20);
-			return flag;
+			return 32 == (*((byte*)ptr + 20) & 0x20);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetFeat_OnePushState()
 		{
 			FGPINFO* ptr = m_Info;
-			if (1 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (1 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			byte b = *(byte*)((byte*)((nint)ptr) + 20);
+			byte b = *((byte*)ptr + 20);
 			if (32 != (b & 0x20))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 64 == (b & 0x40);
-			return flag;
+			return 64 == (b & 0x40);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetTrigger_ReadOutCap()
 		{
 			FGPINFO* ptr = m_Info;
-			if (2 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (2 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 1 == (*(int*)((byte*)((nint)ptr) + 20) & 1);
-			return flag;
+			return 1 == (*(int*)((byte*)ptr + 20) & 1);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetTrigger_OnOffCap()
 		{
 			FGPINFO* ptr = m_Info;
-			if (2 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (2 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 2 == (*(int*)((byte*)((nint)ptr) + 20) & 2);
-			return flag;
+			return 2 == (*(int*)((byte*)ptr + 20) & 2);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetTrigger_OnOffState()
 		{
 			FGPINFO* ptr = m_Info;
-			if (2 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (2 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			uint num = (uint)(*(int*)((byte*)((nint)ptr) + 20));
+			uint num = *(uint*)((byte*)ptr + 20);
 			if (2u != (num & 2u))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 4u == (num & 4u);
-			return flag;
+			return 4u == (num & 4u);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetTrigger_PolarityCap()
 		{
 			FGPINFO* ptr = m_Info;
-			if (2 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (2 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 8 == (*(int*)((byte*)((nint)ptr) + 20) & 8);
-			return flag;
+			return 8 == (*(int*)((byte*)ptr + 20) & 8);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetTrigger_PolarityState()
 		{
 			FGPINFO* ptr = m_Info;
-			if (2 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (2 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			uint num = (uint)(*(int*)((byte*)((nint)ptr) + 20));
+			uint num = *(uint*)((byte*)ptr + 20);
 			if (8u != (num & 8u))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 16u == (num & 0x10u);
-			return flag;
+			return 16u == (num & 0x10u);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetTrigger_ReadInputCap()
 		{
 			FGPINFO* ptr = m_Info;
-			if (2 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (2 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 32 == (*(int*)((byte*)((nint)ptr) + 20) & 0x20);
-			return flag;
+			return 32 == (*(int*)((byte*)ptr + 20) & 0x20);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetTrigger_InputState()
 		{
 			FGPINFO* ptr = m_Info;
-			if (2 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (2 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			uint num = (uint)(*(int*)((byte*)((nint)ptr) + 20));
+			uint num = *(uint*)((byte*)ptr + 20);
 			if (32u != (num & 0x20u))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 64u == (num & 0x40u);
-			return flag;
+			return 64u == (num & 0x40u);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetTrigger_TriggerSrcCap()
 		{
 			FGPINFO* ptr = m_Info;
-			if (2 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (2 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 128 == (*(int*)((byte*)((nint)ptr) + 20) & 0x7F80);
-			return flag;
+			return 128 == (*(int*)((byte*)ptr + 20) & 0x7F80);
 		}
 
 		public unsafe uint GetTrigger_TriggerSrc()
 		{
 			FGPINFO* ptr = m_Info;
-			if (2 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (2 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			uint num = (uint)(*(int*)((byte*)((nint)ptr) + 20));
+			uint num = *(uint*)((byte*)ptr + 20);
 			if (128u != (num & 0x7F80u))
 			{
 				throw new InvalidOperationException();
@@ -358,22 +340,21 @@ namespace DalmeVex.FireWrap
 		public unsafe bool GetTrigger_TriggerModeCap()
 		{
 			FGPINFO* ptr = m_Info;
-			if (2 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (2 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			bool flag = 1 == (*(int*)((byte*)((nint)ptr) + 24) & 0xFFFF);
-			return flag;
+			return 1 == (*(int*)((byte*)ptr + 24) & 0xFFFF);
 		}
 
 		public unsafe uint GetTrigger_TriggerMode()
 		{
 			FGPINFO* ptr = m_Info;
-			if (2 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (2 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
-			uint num = (uint)(*(int*)((byte*)((nint)ptr) + 24));
+			uint num = *(uint*)((byte*)ptr + 24);
 			if (1u != (num & 0xFFFFu))
 			{
 				throw new InvalidOperationException();
@@ -385,18 +366,18 @@ namespace DalmeVex.FireWrap
 		public unsafe uint GetTrigger_TriggerParameter()
 		{
 			FGPINFO* ptr = m_Info;
-			if (2 != *(byte*)((byte*)((nint)ptr) + 16))
+			if (2 != *((byte*)ptr + 16))
 			{
 				throw new InvalidOperationException();
 			}
 			// This is gated on readout capability bit 1 at offset 20, not on the trigger mode
 			// capability at offset 24.
-			if (1 != (*(int*)((byte*)((nint)ptr) + 20) & 1))
+			if (1 != (*(int*)((byte*)ptr + 20) & 1))
 			{
 				throw new InvalidOperationException();
 			}
 			// Returns the top 12 bits of the offset 24 word, so 0x00500001 returns 5.
-			return (uint)((uint)(*(int*)((byte*)((nint)ptr) + 24)) >> 20);
+			return *(uint*)((byte*)ptr + 24) >> 20;
 		}
 
 		/// <summary>
