@@ -8,7 +8,7 @@ namespace DalmeVex.FireWrap
 	/// </summary>
 	public class FireWrap_CtrlCenter
 	{
-		public delegate void FireWrapEvent(object p0, EventArgs p1);
+		public delegate void FireWrapEvent(object sender, EventArgs e);
 
 		private FireWrapEvent m_NodeListChanged;
 
@@ -43,14 +43,14 @@ namespace DalmeVex.FireWrap
 			}
 		}
 
-		protected void raise_OnNodeListChanged(object value0, EventArgs value1)
+		protected void raise_OnNodeListChanged(object sender, EventArgs e)
 		{
 			// The handler is copied to a local first, so an unsubscribe on another thread between
 			// the null check and the call cannot cause a null invocation.
 			FireWrapEvent fireWrapEvent = m_NodeListChanged;
 			if (fireWrapEvent != null)
 			{
-				fireWrapEvent(value0, value1);
+				fireWrapEvent(sender, e);
 			}
 		}
 
@@ -68,12 +68,12 @@ namespace DalmeVex.FireWrap
 			}
 		}
 
-		protected void raise_OnError(object value0, EventArgs value1)
+		protected void raise_OnError(object sender, EventArgs e)
 		{
 			FireWrapEvent fireWrapEvent = m_Error;
 			if (fireWrapEvent != null)
 			{
-				fireWrapEvent(value0, value1);
+				fireWrapEvent(sender, e);
 			}
 		}
 
@@ -91,12 +91,12 @@ namespace DalmeVex.FireWrap
 			}
 		}
 
-		protected void raise_OnErrorFollowUp(object value0, EventArgs value1)
+		protected void raise_OnErrorFollowUp(object sender, EventArgs e)
 		{
 			FireWrapEvent fireWrapEvent = m_ErrorFollowUp;
 			if (fireWrapEvent != null)
 			{
-				fireWrapEvent(value0, value1);
+				fireWrapEvent(sender, e);
 			}
 		}
 
@@ -114,12 +114,12 @@ namespace DalmeVex.FireWrap
 			}
 		}
 
-		protected void raise_OnFrameReady(object value0, EventArgs value1)
+		protected void raise_OnFrameReady(object sender, EventArgs e)
 		{
 			FireWrapEvent fireWrapEvent = m_FrameReady;
 			if (fireWrapEvent != null)
 			{
-				fireWrapEvent(value0, value1);
+				fireWrapEvent(sender, e);
 			}
 		}
 
@@ -137,12 +137,12 @@ namespace DalmeVex.FireWrap
 			}
 		}
 
-		protected void raise_OnBusReset(object value0, EventArgs value1)
+		protected void raise_OnBusReset(object sender, EventArgs e)
 		{
 			FireWrapEvent fireWrapEvent = m_BusReset;
 			if (fireWrapEvent != null)
 			{
-				fireWrapEvent(value0, value1);
+				fireWrapEvent(sender, e);
 			}
 		}
 
