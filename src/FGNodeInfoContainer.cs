@@ -29,7 +29,7 @@ namespace DalmeVex.FireWrap
 
         private void DisposeFromFinalizer()
         {
-            ((IDisposable)this).Dispose();
+            Dispose();
         }
 
         /// <summary>
